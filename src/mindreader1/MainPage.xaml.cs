@@ -132,6 +132,7 @@ namespace mindreader1
         {
             sb1.Stop();
             count = 0;
+            txtround.Text = "Round 1";
             rbcol1.IsChecked = rbcol2.IsChecked = rbcol3.IsChecked = false;
             rbcol1.IsEnabled = rbcol2.IsEnabled = rbcol3.IsEnabled = true;
             urcard.Source = null;

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media.Imaging;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -29,6 +30,11 @@ namespace mindreader1.Tests
             return Named<TextBlock>("txtround").Text;
         }
 
+        private void Click(string name)
+        {
+            Named<ButtonBase>(name).OnClick();
+        }
+
         [Fact]
         public void StartDeals21DifferentCardsInRoundOne()
         {
@@ -36,6 +42,34 @@ namespace mindreader1.Tests
             Assert.Equal(21, cards.Select(card => card.OriginalString).Distinct().Count());
             Assert.All(cards, card => Assert.NotNull(Application.OpenResource(card)));
             Assert.Equal("Round 1", Round());
+        }
+
+        [Fact]
+        public void ThreeChoicesRevealTheCardThoughtOf()
+        {
+            // The top card of column 2 goes to column 2, then to column 1.
+            BitmapImage thought = Named<Image>("img7").Source;
+            Click("rbcol2");
+            Assert.Equal("Round 2", Round());
+            Click("rbcol2");
+            Assert.Equal("Round 3", Round());
+            Click("rbcol1");
+            Click("rbcol1");
+            Assert.Equal("Your card is ", Round());
+            Assert.Same(thought, Named<Image>("urcard").Source);
+            Assert.False(Named<RadioButton>("rbcol1").IsChecked);
+        }
+
+        [Fact]
+        public void ReplayDealsANewGame()
+        {
+            Click("rbcol1");
+            Click("rbcol3");
+            Assert.False(Named<RadioButton>("rbcol1").IsChecked);
+            Click("btnreplay");
+            Assert.Equal("Round 1", Round());
+            Assert.Null(Named<Image>("urcard").Source);
+            Assert.All(new string[] { "rbcol1", "rbcol2", "rbcol3" }, name => Assert.True(Named<RadioButton>(name).IsChecked == false && Named<RadioButton>(name).IsEnabled));
         }
     }
 }
