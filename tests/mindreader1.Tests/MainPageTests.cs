@@ -71,5 +71,20 @@ namespace mindreader1.Tests
             Assert.Null(Named<Image>("urcard").Source);
             Assert.All(new string[] { "rbcol1", "rbcol2", "rbcol3" }, name => Assert.True(Named<RadioButton>(name).IsChecked == false && Named<RadioButton>(name).IsEnabled));
         }
+
+        [Fact]
+        public void HowToPlayOpensTheRulesUntilOkOrCancel()
+        {
+            Click("btnhowto");
+            InfoAbout rules = (InfoAbout)ChildWindow.OpenWindow;
+            Assert.Equal("How to play", rules.Title);
+            ((Grid)rules.Content).Children.OfType<Button>().Last().OnClick();
+            Assert.True(rules.DialogResult);
+            Click("btnhowto");
+            rules = (InfoAbout)ChildWindow.OpenWindow;
+            ((Button)rules.FindName("CancelButton")).OnClick();
+            Assert.False(rules.DialogResult);
+            Assert.Null(ChildWindow.OpenWindow);
+        }
     }
 }
