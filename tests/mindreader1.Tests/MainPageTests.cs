@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -85,6 +86,18 @@ namespace mindreader1.Tests
             ((Button)rules.FindName("CancelButton")).OnClick();
             Assert.False(rules.DialogResult);
             Assert.Null(ChildWindow.OpenWindow);
+        }
+
+        [Fact]
+        public void AnErrorInAClickIsReportedAndThePageGoesOn()
+        {
+            StringWriter error = new StringWriter();
+            Console.SetError(error);
+            Named<Button>("btnreplay").Click += (sender, e) => { throw new Exception("a \"b\"\nc"); };
+            Click("btnreplay");
+            Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application a 'b'\\nc", error.ToString());
+            Click("rbcol1");
+            Assert.Equal("Round 2", Round());
         }
     }
 }
