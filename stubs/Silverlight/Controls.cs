@@ -83,13 +83,17 @@ namespace System.Windows.Controls
         public event RoutedEventHandler Click;
 
         // A mouse click: an error that no handler takes stops the application.
-        public virtual void OnClick()
+        public void OnClick()
         {
             try
             {
-                if (IsEnabled && Click != null)
+                if (IsEnabled)
                 {
-                    Click(this, new RoutedEventArgs());
+                    OnToggle();
+                    if (Click != null)
+                    {
+                        Click(this, new RoutedEventArgs());
+                    }
                 }
             }
             catch (Exception exception)
@@ -99,6 +103,10 @@ namespace System.Windows.Controls
                     throw;
                 }
             }
+        }
+
+        protected virtual void OnToggle()
+        {
         }
     }
 
@@ -115,17 +123,13 @@ namespace System.Windows.Controls
             set { isChecked = value; }
         }
 
-        public override void OnClick()
+        protected override void OnToggle()
         {
-            if (IsEnabled)
+            foreach (RadioButton other in ((Panel)Parent).Children.OfType<RadioButton>())
             {
-                foreach (RadioButton other in ((Panel)Parent).Children.OfType<RadioButton>())
-                {
-                    other.IsChecked = false;
-                }
-                IsChecked = true;
+                other.IsChecked = false;
             }
-            base.OnClick();
+            IsChecked = true;
         }
     }
 
