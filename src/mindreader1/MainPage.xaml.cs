@@ -78,8 +78,7 @@ namespace mindreader1
             Shuffle();
             count++;
             ShowCards();
-           txtround.Text=("Round "+ ++count);
-            count--;
+            txtround.Text = "Round " + (count + 1);
             if (count > 2)
             {
                 sb1.Begin();
