@@ -1,7 +1,7 @@
 using System.Windows.Media.Imaging;
 
 namespace mindreader1
-    {
+{
     public class Card
     {
         private BitmapImage cardImage;
